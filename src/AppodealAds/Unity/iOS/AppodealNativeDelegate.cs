@@ -1,0 +1,7 @@
+namespace AppodealAds.Unity.iOS
+{
+	/// <summary>
+	/// Native callback with no arguments and no result.
+	/// </summary>
+	internal delegate void AppodealNativeDelegate();
+}
