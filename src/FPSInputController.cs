@@ -153,7 +153,7 @@ public class FPSInputController : MonoBehaviour
         // Each level fills its own pair: playerPos1_N is the standing spot and playerPos2_N is the
         // hidden spot. MovingControls reads the same pair per level, so the two switches must be
         // kept in step when a level is added or moved.
-        switch (LevelSelection.clickedLevel)
+        switch (SelectLevel.LevelNum)
         {
             case 1:
                 playerPos1 = new Vector3(-3.4f, 2.5f, -36.3f);
@@ -388,6 +388,9 @@ PlayerN.transform.position = new Vector3(playerPos1_3.x, playerPos1_3.y, playerP
         restSeconds = countDownSeconds - guiTime;
         // CeilToInt keeps a partial second on the display, so 4.2 s left shows as 5.
         roundedRestSeconds = Mathf.CeilToInt(restSeconds);
+        displayMinutes = totalTime / 60;
+        displaySeconds = totalTime % 60;
+        timstring = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
 
         if (!Gamepause)
         {
@@ -409,7 +412,7 @@ PlayerN.transform.position = new Vector3(playerPos1_3.x, playerPos1_3.y, playerP
     {
         if(hideMe.GetScreenRect().Contains(position))
         {
-            switch (LevelSelection.clickedLevel)
+            switch (SelectLevel.LevelNum)
             {
                 case 1:
                     if (!isHide)
@@ -683,9 +686,9 @@ PlayerN.transform.position = new Vector3(playerPos1_3.x, playerPos1_3.y, playerP
 
         }
             
-        // Gun switching is also reachable by mouse or first-touch input, still gated on having
-        // more than one gun.
-        if (GunChangeBtn.GetScreenRect().Contains(position) && SelectGun.Guncount > 1)
+        // Gun switching is also reachable by mouse, still gated on having more than one gun. A touch
+        // already switched in Update's touch loop, so a tap does not switch twice.
+        if (GunChangeBtn.GetScreenRect().Contains(position) && SelectGun.Guncount > 1 && Input.touchCount == 0)
         {gunHanddle.SwitchGun();}
 
 
@@ -725,7 +728,7 @@ PlayerN.transform.position = new Vector3(playerPos1_3.x, playerPos1_3.y, playerP
             GunView.SetActive(true);
             // The level name is built from the number, for example level 3 becomes "LEVEL3". The
             // Loading scene then loads it.
-            Loading.levelName = "LEVEL" + LevelSelection.clickedLevel;
+            Loading.levelName = "LEVEL" + SelectLevel.LevelNum;
             Application.LoadLevel("Loading");
         }
 

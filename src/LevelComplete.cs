@@ -16,6 +16,7 @@ public class LevelComplete : MonoBehaviour {
 	/// </summary>
 	private int[] TargetLevelScore = new int[] {500,750,500,750,750,650,750,1000,1500,1500};
 	public static int GameScore=0;
+	public static bool fromLevelComplete;
 	public GUIText Money;
 	
 	//for ach.
@@ -30,10 +31,9 @@ public class LevelComplete : MonoBehaviour {
 		Hit_Body.zombieCount=1;		//needed otherwise wont cross the successive level match over becoz of Either Of .. event
 		DinoTarget.dinokilled=0;
 		// GetInt returns 0 when the key is missing, so the first completion always unlocks.
-		// Replaying an older level leaves progress and LevelNum unchanged.
+		// LevelsUnlocked counts the levels done; replaying an older level leaves it unchanged.
 		if(SelectLevel.LevelNum>=PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))
 		{
-				SelectLevel.LevelNum=SelectLevel.LevelNum+1;
 				PlayerPrefs.SetInt(gameEnum.LevelsUnlocked,SelectLevel.LevelNum);
 		}
 		
@@ -62,16 +62,16 @@ public class LevelComplete : MonoBehaviour {
 		iTween.MoveTo(Fb.gameObject, iTween.Hash("x", Fbpos.x ,"y", Fbpos.y, "z", Fbpos.z,"time", 1, "delay",0.7));
 		
 		
-			// LevelNum may already be one higher after the unlock step. Min clamps anything past
-			// 10 to the last entry, so level 12 gives 1500.
+			// Min clamps anything past 10 to the last entry, so level 12 gives 1500.
 			Menu.LevelScore=TargetLevelScore[Mathf.Min(SelectLevel.LevelNum,TargetLevelScore.Length)-1];
 		
 		// Integer Range excludes the maximum, so the bonus is 100 to 499.
 		Menu.TimeScore=Random.Range(100,500);
 		Menu.HeadScore=Menu.HeadScore;
-		// Totals build up across levels in static fields. Only money is saved.
+		// Totals build up across levels in static fields. Only money is saved, and the win adds to
+		// the saved total that the shop spends from.
 		Menu.TotalScore=Menu.TotalScore+Menu.LevelScore+Menu.TimeScore+Menu.HeadScore;
-		Menu.Money=Menu.Money+Menu.LevelScore+Menu.TimeScore+Menu.HeadScore;
+		Menu.Money=PlayerPrefs.GetInt(gameEnum.totmoney)+Menu.LevelScore+Menu.TimeScore+Menu.HeadScore;
 		PlayerPrefs.SetInt(gameEnum.totmoney,Menu.Money);
 		
 			
@@ -90,15 +90,18 @@ public class LevelComplete : MonoBehaviour {
 	
 	void MovementControl(Vector2 position)
 	{
-		SelectLevel.LevelNum=SelectLevel.LevelNum+1;
-		// Next stores the level scene name in Loading.levelName, then opens gun selection.
+		// Next moves on to the next level, stores its scene name in Loading.levelName, then opens
+		// gun selection.
 		if(Nextbtn.GetScreenRect().Contains(position))
 		{
+			SelectLevel.LevelNum=SelectLevel.LevelNum+1;
+			fromLevelComplete=true;
 			Loading.levelName="Level"+SelectLevel.LevelNum;
 			Application.LoadLevel("SelectGun");
 		}
 		if(Home.GetScreenRect().Contains(position))
 		{
+			fromLevelComplete=false;
 			Application.LoadLevel("Menu");
 		}
 		if(Lb.GetScreenRect().Contains(position)&& Lb.gameObject.activeInHierarchy)

@@ -66,7 +66,7 @@ public class LevelFail : MonoBehaviour {
 		iTween.MoveTo(home.gameObject, iTween.Hash("x", homepos.x ,"y", homepos.y, "z", homepos.z,"time", 1, "delay",0.3f));
 		iTween.MoveTo(tryagain.gameObject, iTween.Hash("x", tryagainpos.x ,"y",tryagainpos.y, "z", tryagainpos.z,"time", 1, "delay",0.33f));
 		iTween.MoveTo(LevelFailBg.gameObject, iTween.Hash("x", LevelFailBgpos.x ,"y", LevelFailBgpos.y, "z", LevelFailBgpos.z,"time", 1, "delay",0.4f));
-		Invoke("addDelayLCompl",2);
+		Invoke("addComming",2);
 	}
 	
 	void CheckDinoStatus()

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Weapon shop screen: shows one of five guns at a time, buys locked guns with the saved
-/// "TotalMoney" coins, or equips an owned gun and loads the level picked on the level screen.
+/// Weapon shop screen: shows one of five guns at a time, buys locked guns with the coins saved
+/// under gameEnum.totmoney, or equips an owned gun and loads the level picked on the level screen.
 /// </summary>
 public class SelectGun : MonoBehaviour {
 	private Ray ray ;
@@ -48,8 +48,8 @@ public class SelectGun : MonoBehaviour {
 	public static int Guncount=0;
 	public GameObject coineffect;
 	/// <summary>
-	/// Zero-based gun index that checkLocks reads; arrow taps keep it one below currentIndex, but
-	/// gun-box taps and swipes change only currentIndex, so the two can drift apart.
+	/// Zero-based gun index that checkLocks and Equip read; it is kept one below currentIndex
+	/// however the gun is chosen.
 	/// </summary>
 	public int clickCount;
 	public GameObject GUNTEXT;
@@ -341,7 +341,7 @@ public class SelectGun : MonoBehaviour {
 	/// </summary>
 	void OnGUI()
 	{
-		GUI.Label (new Rect(((float)Screen.width/1.35f),((float)Screen.height/1.27f),1000,1000),"\n         $ "+PlayerPrefs.GetInt("TotalMoney").ToString(),guiStyle);
+		GUI.Label (new Rect(((float)Screen.width/1.35f),((float)Screen.height/1.27f),1000,1000),"\n         $ "+PlayerPrefs.GetInt(gameEnum.totmoney).ToString(),guiStyle);
 		if (clickCount < totallevels - 1) {
 		}
 		if (clickCount > 0) {
@@ -405,8 +405,8 @@ public class SelectGun : MonoBehaviour {
 			{
 				Guncount = clickCount; 
 				// Builds the scene name from the level picked on the level screen, e.g.
-				// clickedLevel 3 gives "LEVEL3".
-				Loading.levelName = "LEVEL"+LevelSelection.clickedLevel;
+				// LevelNum 3 gives "LEVEL3".
+				Loading.levelName = "LEVEL"+SelectLevel.LevelNum;
 				Application.LoadLevel ("Loading");
 			}
 		}
@@ -434,17 +434,18 @@ public class SelectGun : MonoBehaviour {
 				{
 					currentIndex = 5;
 				}
+				clickCount = currentIndex-1;
 				CheckIndex();
 				checkLocks();
 			}
 		}
-		// Buying needs the gun locked and TotalMoney >= its price; e.g. 12000 coins for gun 3
+		// Buying needs the gun locked and the saved coins >= its price; e.g. 12000 coins for gun 3
 		// (10000) leaves 2000. Locked with too few coins shows the notice instead.
 		if(Buybtn.GetScreenRect().Contains(position)&& Buybtn.guiTexture.texture.name == "Buy_BT" )
 		{
-			if (UnlockGuns [currentIndex - 1] == false && PlayerPrefs.GetInt ("TotalMoney") >= GunCost [currentIndex - 1]) {
+			if (UnlockGuns [currentIndex - 1] == false && PlayerPrefs.GetInt (gameEnum.totmoney) >= GunCost [currentIndex - 1]) {
 				print(currentIndex + "..");
-				PlayerPrefs.SetInt ("TotalMoney", PlayerPrefs.GetInt ("TotalMoney") - GunCost [currentIndex - 1]);
+				PlayerPrefs.SetInt (gameEnum.totmoney, PlayerPrefs.GetInt (gameEnum.totmoney) - GunCost [currentIndex - 1]);
 				Buybtn.guiTexture.texture = Resources.Load ("Enquip_BT") as Texture2D;
 				// Coin effect is short-lived; destroyed after 0.5 s.
 				GameObject coin = Instantiate (coineffect, new Vector3 (0, 1.5f, 1), new Quaternion (0f, 0f, 0f, 0f))as GameObject;
@@ -486,27 +487,25 @@ public class SelectGun : MonoBehaviour {
 	/// </summary>
 	public void Swipe()
 	{
-		// The band test uses the press position stored earlier, so a press outside the band is
-		// never recorded and only taps that already began inside are read.
+		if(Input.GetMouseButtonDown(0))
+		{
+			firstPressPos = new Vector2(Input.mousePosition.x,Input.mousePosition.y);
+		}
+		// Only a press that began inside the band is read as a swipe.
 		if(firstPressPos.x > Screen.width*0.23f && firstPressPos.x<Screen.width*0.78f&& firstPressPos.y > Screen.height*0.25f)
 		{
-				if(Input.GetMouseButtonDown(0))
-				{
-					firstPressPos = new Vector2(Input.mousePosition.x,Input.mousePosition.y);
-				}	
 				if(Input.GetMouseButtonUp(0))
 				{
 					secondPressPos = new Vector2(Input.mousePosition.x,Input.mousePosition.y);
 					
 					currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 					currentSwipe.Normalize();		
-					// Rightward swipe goes back one; from the first gun it jumps to 6, which
-					// CheckIndex draws as nothing.
+					// Rightward swipe goes back one; from the first gun it wraps to the fifth.
 					if(currentSwipe.x > 0.8 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)
 					{
 						if(currentIndex<=1)
 						{
-							currentIndex = 6;
+							currentIndex = 5;
 						}
 						else
 						{
@@ -516,7 +515,7 @@ public class SelectGun : MonoBehaviour {
 					}
 					if(currentSwipe.x < -0.8 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)
 					{
-						if(currentIndex>=6)
+						if(currentIndex>=5)
 						{
 							currentIndex = 1;
 						}
@@ -526,6 +525,8 @@ public class SelectGun : MonoBehaviour {
 						}
 						loadIndex = false;
 					}
+					clickCount = currentIndex-1;
+					checkLocks();
 				}
 		}
 

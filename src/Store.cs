@@ -37,12 +37,15 @@ public class Store : MonoBehaviour
 
 	
 	void Start () {
+		unlockguns=GUIUtils.FindAndFit("unlockguns");
+		unlockgunslevels=GUIUtils.FindAndFit("unlockgunslevels");
 		// Runs before anything else, so owned offers are hidden before the first frame is drawn.
 		checkLocks();
 		
 		onTimeclick=false;
 
 		String[] mode1023 = new string[] {"com.cyrivo.snipershooting.noads","com.cyrivo.snipershooting.unlockallguns","com.cyrivo.snipershooting.unlockallmissionsguns"};
+		IGamesInApps.Instance.allSkus=mode1023;
 	}
 	void checkLocks(){
 		// Every gun flag must be the exact string "true"; any other stored value keeps the offer
@@ -58,7 +61,10 @@ public class Store : MonoBehaviour
 	}
 
 	void Update () {
-		
+		if(Input.GetMouseButtonDown(0))
+		{
+			MovingControls(Input.mousePosition);
+		}
 	}
 	
 

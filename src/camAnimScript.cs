@@ -82,7 +82,7 @@ public class camAnimScript : MonoBehaviour
 
         // After finishing a level the intro and menu are skipped and the camera goes straight to
         // the gun selection view, with its UI shown four seconds later.
-        if (levelComplete.fromLevelComplete)
+        if (LevelComplete.fromLevelComplete)
         {
             Invoke("showGunSelection", 4);
             currentScene = "gunSelection";
@@ -95,6 +95,8 @@ public class camAnimScript : MonoBehaviour
             camIndex = 0;
             switchCam();
             currentScene = "starting";
+            // The starting UI appears after five seconds.
+            Invoke("showstarting", 5);
         }
 
         MenuUI = GameObject.Find("MenuUI");
@@ -107,10 +109,6 @@ public class camAnimScript : MonoBehaviour
         // of them is deactivated.
         GunSelUI.SetActive(false);
         StartingUI.SetActive(false);
-
-        // The starting UI appears after five seconds, and showstarting also sets currentScene back
-        // to "starting", even on the path that began at gun selection.
-        Invoke("showstarting", 5);
 
 
 
@@ -268,11 +266,7 @@ public class camAnimScript : MonoBehaviour
                 {
                     if (Input.GetMouseButtonDown(0))
                     {
-                        currentScene = "gunSelection";
-                        camIndex = 4;
-                        switchCam();
-                        Invoke("showGunSelection", 3.2f);
-
+                        lvlToGun();
                     }
 
                 }
