@@ -6,22 +6,21 @@ public class ShopTests : Game {
 
 	[Fact]
 	public void EachWayOfChoosingAGunShowsItWithItsButton() {
-		PlayerPrefs.SetString(gameEnum.GunNumber4, "true");
+		PlayerPrefs.SetString(gameEnum.GunNumber5, "true");
 		ToShop();
 		Assert.True(Shows(1));
 		Assert.Equal("Enquip_BT", Texture("Buybtn"));
 		Play.Tap(1200, 360);
 		Assert.True(Shows(2));
 		Assert.Equal("Buy_BT", Texture("Buybtn"));
-		Play.Tap(60, 360);
-		Assert.True(Shows(1));
-		Assert.Equal("Enquip_BT", Texture("Buybtn"));
-		Play.Tap(900, 200);
-		Assert.True(Shows(4));
+		Play.Tap(1150, 200);
+		Assert.True(Shows(5));
 		Assert.Equal("Enquip_BT", Texture("Buybtn"));
 		Play.Drag(500, 500, 800, 500);
-		Assert.True(Shows(3));
+		Assert.True(Shows(4));
 		Assert.Equal("Buy_BT", Texture("Buybtn"));
+		Play.Tap(60, 360);
+		Assert.True(Shows(3));
 	}
 
 	[Fact]
