@@ -103,7 +103,8 @@ public class LevelTests : Game {
 		Assert.False(Active("LevelFail"));
 		Play.Wait(1.6f);
 		Assert.True(Active("LevelFail"));
-		Play.Wait(3.5f);
+		Play.Wait(4.1f);
+		Assert.True(Logged("jdoe add in level fail"));
 		Play.Tap(340, 190);
 		Assert.Equal("menu", Application.loadedLevelName);
 	}

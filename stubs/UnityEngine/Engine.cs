@@ -247,6 +247,7 @@ namespace UnityEngine {
 				if (c.at <= Time.time + Eps && b.invokes.Contains(c)) {
 					if (c.every > 0) c.at += c.every;
 					else b.invokes.Remove(c);
+					if (Find(b.GetType(), c.method) == null) Debug.LogError("Trying to Invoke method: " + b.GetType().Name + "." + c.method + " couldn't be called.");
 					Run(b, c.method, null);
 				}
 		}
