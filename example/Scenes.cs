@@ -42,6 +42,8 @@ public static class Scenes {
 		o.AddComponent<Collider>().size = new Vector3(size, size, size);
 		return o;
 	}
+	// A coin effect that shows where it is made.
+	static GameObject Coin() { return Engine.Prefab(Tex("coineffect", null, 0, 0, 64, 64).gameObject); }
 	static Camera Cam(string name, GameObject parent, Vector3 at, string tag) {
 		var o = Go(name, parent, at.x, at.y, at.z);
 		o.tag = tag;
@@ -112,7 +114,7 @@ public static class Scenes {
 		var gunUI = Go("gunSelUI", null, 0, 0, 0);
 		var shop = script.AddComponent<SelectGun>();
 		shop.guiStyle = new GUIStyle();
-		shop.coineffect = Engine.Prefab(new GameObject("coineffect"));
+		shop.coineffect = Coin();
 		shop.GUNTEXT = Go("GUNTEXT", gunUI, 0.5f, 0.9f, 0);
 		shop.store1 = Tex("store1", gunUI, 0.8f, 0.8f, 1, 1);
 		shop.MoneyTxt = Text("MoneyTxt", gunUI, 0.8f, 0.8f, "");
@@ -241,7 +243,7 @@ public static class Scenes {
 	}
 
 	static void UpgradeScene() {
-		new GameObject("Upgrade").AddComponent<Upgrade>().coineffect = Engine.Prefab(new GameObject("coineffect"));
+		new GameObject("Upgrade").AddComponent<Upgrade>().coineffect = Coin();
 		Tex("dummyBg", null, 0, 0, 1280, 720);
 		Tex("MenuBg", null, 0, 0, 1280, 720);
 		Tex("playBtn", null, 1.2f, 0.09f, 200, 80);
