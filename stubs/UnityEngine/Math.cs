@@ -9,9 +9,7 @@ namespace UnityEngine {
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
 		public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? new Vector2(x / m, y / m) : zero; } }
 		public void Normalize() { this = normalized; }
-		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 		public override string ToString() { return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ")"; }
@@ -109,7 +107,6 @@ namespace UnityEngine {
 		public static float Clamp(float value, float min, float max) { return Math.Max(min, Math.Min(max, value)); }
 		public static int Clamp(int value, int min, int max) { return Math.Max(min, Math.Min(max, value)); }
 		public static float Clamp01(float value) { return Clamp(value, 0, 1); }
-		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float Tan(float f) { return (float)Math.Tan(f); }
 	}
 

@@ -47,7 +47,6 @@ namespace UnityEngine {
 		static bool Phase(int button, TouchPhase phase) { return button == 0 && touch.Any(t => t.phase == phase); }
 		public static bool GetMouseButtonDown(int button) { return Phase(button, TouchPhase.Began); }
 		public static bool GetMouseButtonUp(int button) { return Phase(button, TouchPhase.Ended); }
-		public static bool GetMouseButton(int button) { return button == 0 && touch.Any(t => t.phase != TouchPhase.Ended); }
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key.ToString()); }
 		public static bool GetButtonDown(string buttonName) { return keys.Contains(buttonName); }
 		public static bool GetButton(string buttonName) { return keys.Contains(buttonName); }
