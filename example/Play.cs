@@ -35,8 +35,9 @@ public static class Play {
 		Engine.Frame();
 	}
 
-	// The scene, the shown GUITextures and GUITexts, what OnGUI drew, and the colliders in front of
-	// the main camera with the point that taps each.
+	// The scene, the shown GUITextures and GUITexts, what OnGUI drew, the main camera's view, the shown
+	// guns, the sounds playing, and the colliders in front of the main camera with the point that taps
+	// each and its renderer's texture.
 	public static string Screen() {
 		var lines = new List<string> { "scene " + Application.loadedLevelName };
 		foreach (GameObject o in Engine.Objects.Where(o => o.activeInHierarchy)) {
@@ -47,10 +48,17 @@ public static class Play {
 		}
 		lines.AddRange(Engine.drawn);
 		Camera view = Camera.main;
+		if (view) lines.Add("view " + view.name + " fov " + view.fieldOfView.ToString("0.#", CultureInfo.InvariantCulture));
+		foreach (GameObject o in Engine.Objects.Where(o => o.activeInHierarchy)) {
+			if (o.GetComponent<Gun>()) lines.Add("gun " + o.name);
+			foreach (AudioSource a in o.GetComponents<AudioSource>().Where(a => a.isPlaying)) lines.Add("sound " + o.name + (a.clip ? " " + a.clip.name : ""));
+		}
+		if (AudioListener.volume != 1) lines.Add("volume " + AudioListener.volume.ToString(CultureInfo.InvariantCulture));
 		if (view)
 			foreach (Collider c in Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Collider>())) {
 				Vector3 p = view.WorldToScreenPoint(c.transform.TransformPoint(c.center));
-				if (p.z > 0 && p.x >= 0 && p.x < UnityEngine.Screen.width && p.y >= 0 && p.y < UnityEngine.Screen.height) lines.Add("collider " + c.name + " tap " + Point(p.x, p.y));
+				Renderer r = c.GetComponent<Renderer>();
+				if (p.z > 0 && p.x >= 0 && p.x < UnityEngine.Screen.width && p.y >= 0 && p.y < UnityEngine.Screen.height) lines.Add("collider " + c.name + " tap " + Point(p.x, p.y) + (r && r.material.mainTexture ? " " + r.material.mainTexture.name : ""));
 			}
 		return string.Join("\n", lines);
 	}
