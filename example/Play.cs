@@ -35,9 +35,9 @@ public static class Play {
 		Engine.Frame();
 	}
 
-	// The scene, the shown GUITextures and GUITexts, what OnGUI drew, the main camera's view, the shown
-	// guns, the sounds playing, and the colliders in front of the main camera with the point that taps
-	// each and its renderer's texture.
+	// The scene, the shown GUITextures, GUITexts and guns, the sounds playing, what OnGUI drew, the main
+	// camera's view, and the colliders in front of the main camera with the point that taps each and
+	// its renderer's texture.
 	public static string Screen() {
 		var lines = new List<string> { "scene " + Application.loadedLevelName };
 		foreach (GameObject o in Engine.Objects.Where(o => o.activeInHierarchy)) {
@@ -45,14 +45,12 @@ public static class Play {
 				lines.Add("texture " + o.name + " " + o.guiTexture.GetScreenRect() + (o.guiTexture.texture && o.guiTexture.texture.name != o.name ? " " + o.guiTexture.texture.name : ""));
 			if (o.guiText && o.guiText.enabled)
 				lines.Add("text " + o.name + " \"" + o.guiText.text + "\" at " + Point(o.transform.position.x * UnityEngine.Screen.width, o.transform.position.y * UnityEngine.Screen.height));
+			if (o.GetComponent<Gun>()) lines.Add("gun " + o.name);
+			foreach (AudioSource a in o.GetComponents<AudioSource>().Where(a => a.isPlaying)) lines.Add("sound " + o.name + (a.clip ? " " + a.clip.name : ""));
 		}
 		lines.AddRange(Engine.drawn);
 		Camera view = Camera.main;
 		if (view) lines.Add("view " + view.name + " fov " + view.fieldOfView.ToString("0.#", CultureInfo.InvariantCulture));
-		foreach (GameObject o in Engine.Objects.Where(o => o.activeInHierarchy)) {
-			if (o.GetComponent<Gun>()) lines.Add("gun " + o.name);
-			foreach (AudioSource a in o.GetComponents<AudioSource>().Where(a => a.isPlaying)) lines.Add("sound " + o.name + (a.clip ? " " + a.clip.name : ""));
-		}
 		if (AudioListener.volume != 1) lines.Add("volume " + AudioListener.volume.ToString(CultureInfo.InvariantCulture));
 		if (view)
 			foreach (Collider c in Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Collider>())) {
