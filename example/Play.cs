@@ -30,14 +30,24 @@ public static class Play {
 		for (int i = 1; i < Math.Round(seconds * 60); i++) Touch(x, y, TouchPhase.Stationary);
 		Touch(x, y, TouchPhase.Ended);
 	}
+	// A finger held at the first point while a second taps the other.
+	public static void Tap2(float x1, float y1, float x2, float y2) {
+		Touch(x1, y1, TouchPhase.Began);
+		foreach (TouchPhase second in new[] { TouchPhase.Began, TouchPhase.Ended }) {
+			Input.SetTouch(new Vector2(x1, y1), TouchPhase.Stationary);
+			Input.AddTouch(new Vector2(x2, y2), second);
+			Engine.Frame();
+		}
+		Touch(x1, y1, TouchPhase.Ended);
+	}
 	public static void Key(string name) {
 		Input.Press(name);
 		Engine.Frame();
 	}
 
-	// The scene, the shown GUITextures, GUITexts and guns, the sounds playing, what OnGUI drew, the main
-	// camera's view, and the colliders in front of the main camera with the point that taps each and
-	// its renderer's texture.
+	// The scene, the shown GUITextures, GUITexts, guns and lights, the sounds playing, what OnGUI drew,
+	// the main camera's view, and the colliders in front of the main camera with the point that taps
+	// each and its renderer's texture.
 	public static string Screen() {
 		var lines = new List<string> { "scene " + Application.loadedLevelName };
 		foreach (GameObject o in Engine.Objects.Where(o => o.activeInHierarchy)) {
@@ -46,6 +56,7 @@ public static class Play {
 			if (o.guiText && o.guiText.enabled)
 				lines.Add("text " + o.name + " \"" + o.guiText.text + "\" at " + Point(o.transform.position.x * UnityEngine.Screen.width, o.transform.position.y * UnityEngine.Screen.height));
 			if (o.GetComponent<Gun>()) lines.Add("gun " + o.name);
+			if (o.GetComponent<Light>()) lines.Add("light " + o.name + " " + o.GetComponent<Light>().intensity.ToString("0.##", CultureInfo.InvariantCulture));
 			foreach (AudioSource a in o.GetComponents<AudioSource>().Where(a => a.isPlaying)) lines.Add("sound " + o.name + (a.clip ? " " + a.clip.name : ""));
 		}
 		lines.AddRange(Engine.drawn);
@@ -71,6 +82,7 @@ public static class Play {
 		switch (words[0] + " " + n.Length) {
 			case "tap 2": Tap(n[0], n[1]); return true;
 			case "drag 4": Drag(n[0], n[1], n[2], n[3]); return true;
+			case "tap2 4": Tap2(n[0], n[1], n[2], n[3]); return true;
 			case "hold 3": Hold(n[0], n[1], n[2]); return true;
 			case "key 1": Key(words[1]); return true;
 			case "wait 1": Wait(n[0]); return true;

@@ -12,5 +12,5 @@ Engine.Frame();
 for (string line; (line = Console.ReadLine()) != null; ) {
 	Console.WriteLine("> " + line);
 	if (line.Trim() == "screen") Console.WriteLine(Play.Screen());
-	else if (!Play.Do(line)) Console.WriteLine("commands: tap X Y | drag X1 Y1 X2 Y2 | hold X Y SECONDS | key NAME | wait SECONDS | screen");
+	else if (!Play.Do(line)) Console.WriteLine("commands: tap X Y | drag X1 Y1 X2 Y2 | tap2 X1 Y1 X2 Y2 | hold X Y SECONDS | key NAME | wait SECONDS | screen");
 }

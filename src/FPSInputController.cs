@@ -35,8 +35,8 @@ public class FPSInputController : MonoBehaviour
     GameObject PausePage;
     GUITexture Pause_BG, Home_BT, Reset, More_BT, PuaseButton;
     /// <summary>
-    /// Gamepause is static. Only the pause, close, reset and home paths in MovingControls change it
-    /// after Start.
+    /// Gamepause is static. After Start only the pause, close, reset and home buttons and a failed
+    /// level change it.
     /// </summary>
     public static bool Gamepause;
     GUITexture Blackpatch;
@@ -281,11 +281,11 @@ PlayerN.transform.position = new Vector3(playerPos1_3.x, playerPos1_3.y, playerP
 
 		foreach (Touch touch in Input.touches)
 		{
-			// For each touch that just began, every current touch index is tested against the
-			// buttons.
+			// Each touch that just began is tested against the buttons once, at its own index, so a
+			// finger already held on a button does not press it again.
 			for(int i = 0 ; i < Input.touchCount ; i ++)
 				
-			if (touch.phase == TouchPhase.Began)
+			if (touch.phase == TouchPhase.Began && Input.GetTouch(i).fingerId == touch.fingerId)
 			{								
 				Rect rcticX = ShootingBtn.GetScreenRect(); 
 				// Shooting needs both the tap inside the button and the level's shoot button being
@@ -323,6 +323,7 @@ PlayerN.transform.position = new Vector3(playerPos1_3.x, playerPos1_3.y, playerP
                 {
                     PausePage.gameObject.SetActive(true);
                     Time.timeScale = 0;   
+                    Gamepause = true;
                 }
                     
 				}

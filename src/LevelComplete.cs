@@ -110,7 +110,7 @@ public class LevelComplete : MonoBehaviour {
 		if(Ach.GetScreenRect().Contains(position)&&Ach.gameObject.activeInHierarchy)
 		{
 		}
-		if(Fb.GetScreenRect().Contains(position)&&Ach.gameObject.activeInHierarchy)
+		if(Fb.GetScreenRect().Contains(position)&&Fb.gameObject.activeInHierarchy)
 			{
 			Debug.Log("Share");
 		}

@@ -448,7 +448,7 @@ public class SelectGun : MonoBehaviour {
 				PlayerPrefs.SetInt (gameEnum.totmoney, PlayerPrefs.GetInt (gameEnum.totmoney) - GunCost [currentIndex - 1]);
 				Buybtn.guiTexture.texture = Resources.Load ("Enquip_BT") as Texture2D;
 				// Coin effect is short-lived; destroyed after 0.5 s.
-				GameObject coin = Instantiate (coineffect, new Vector3 (0, 1.5f, 1), new Quaternion (0f, 0f, 0f, 0f))as GameObject;
+				GameObject coin = Instantiate (coineffect, new Vector3 (0, 1.5f, 1), Quaternion.identity)as GameObject;
 				UnlockGuns [currentIndex - 1] = true;
 				Destroy (coin, 0.5f);
 				// Persists the unlock under a per-gun key so it can be restored in a later

@@ -35,9 +35,8 @@ public class SetTarget : MonoBehaviour {
 	
 	void MovingControls(Vector2 position)
 	{
-		// closeButton is null until Wait finishes, so a tap in the first 2 s reaches a null
-		// reference.
-		if(closeButton.GetScreenRect().Contains(position)&& closeButton.gameObject.activeInHierarchy)
+		// closeButton is null until Wait finishes, so a tap in the first 2 s does nothing.
+		if(closeButton != null && closeButton.GetScreenRect().Contains(position)&& closeButton.gameObject.activeInHierarchy)
 		{
 			Time.timeScale = 1;
 			Application.targetFrameRate = 60;

@@ -52,7 +52,7 @@ public class Upgrade : MonoBehaviour
 			    "x", playBtnPos.x,
 			    "time", 0.5,
 			    "delay", 0.5,
-			    "esetype", "easeInQuad"));
+			    "easetype", "easeInQuad"));
 		
 		
 					     
@@ -62,14 +62,14 @@ public class Upgrade : MonoBehaviour
 						 	 "z", BuybtnPos.z,
 							 "time", 1,
 							 "delay", 1,
-						     "esetype", "easeInQuad"));
+						     "easetype", "easeInQuad"));
 
 
 		iTween.MoveTo(playBtn1.gameObject, iTween.Hash(
 			    "x", playBtn1Pos.x,
 			    "time", 0.5,
 			    "delay", 0.5,
-			    "esetype", "easeInQuad"));
+			    "easetype", "easeInQuad"));
 		
 		iTween.FadeTo(shadow.gameObject, iTween.Hash(
 			    "alpha", 1,

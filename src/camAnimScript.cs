@@ -300,7 +300,7 @@ public class camAnimScript : MonoBehaviour
                         // can read the wanted state from the saved setting.
                         PlayerPrefs.SetInt("BGsound", 0);
                         GameObject.Find("BGsound").SendMessage("SwitchSound");
-
+                        StartCoroutine("changeIntensityMax");
 
 
                     }

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class moveCarNow : MonoBehaviour {
 	/// <summary>
-	/// The flags are static, so other scripts can poll which trigger fired. They survive scene
-	/// reloads.
+	/// The flags are static, so other scripts can poll which trigger fired. Start clears them when
+	/// the scene loads again.
 	/// </summary>
 	public static bool startnow1;
 	public static bool startnow2;
@@ -18,6 +18,8 @@ public class moveCarNow : MonoBehaviour {
 		startnow2=false;
 		startnow3=false;
 		startnow4=false;
+		startnow5=false;
+		startnow6=false;
 
 	}
 	

@@ -7,7 +7,10 @@ public class LevelTests : Game {
 	public void BriefingPausesAfterTwoSecondsAndCloseResumes() {
 		SelectLevel.LevelNum = 1;
 		Load("LEVEL1");
-		Play.Wait(1.8f);
+		Play.Wait(1);
+		Play.Tap(620, 480);
+		Assert.False(Logged("Error"));
+		Play.Wait(0.8f);
 		Assert.Equal(1, Time.timeScale);
 		Play.Wait(0.4f);
 		Assert.Equal(0, Time.timeScale);
@@ -35,6 +38,9 @@ public class LevelTests : Game {
 		Play.Tap(1170, 300);
 		Assert.False(Active("gun1"));
 		Assert.True(Active("gun2"));
+		// A second finger elsewhere does not press the held button again.
+		Play.Tap2(1170, 300, 640, 360);
+		Assert.True(Active("gun1"));
 		Play.Tap(60, 300);
 		Play.Wait(1.1f);
 		Assert.Equal(0.99f, player.position.y, 2);
@@ -61,6 +67,10 @@ public class LevelTests : Game {
 	[Fact]
 	public void PauseCloseResetAndHome() {
 		InLevel(1);
+		Play.Tap2(300, 300, 60, 650);
+		Assert.True(FPSInputController.Gamepause);
+		Play.Tap(930, 420);
+		Assert.Equal(1, Time.timeScale);
 		Play.Tap(60, 650);
 		Assert.True(FPSInputController.Gamepause);
 		Assert.Equal(0, Time.timeScale);
@@ -157,6 +167,8 @@ public class LevelTests : Game {
 		Assert.True(Drawn("Time Bonus  :  " + Menu.TimeScore));
 		Assert.True(Drawn("\"" + coins + "\""));
 		Play.Wait(2);
+		Play.Tap(640, 500);
+		Assert.Equal(3, SelectLevel.LevelNum);
 		Play.Tap(1000, 320);
 		Assert.Equal(4, SelectLevel.LevelNum);
 		Assert.Equal("SelectGun", Application.loadedLevelName);

@@ -38,6 +38,8 @@ public class MenuTests : Game {
 		Assert.False(Active("gunSelUI"));
 		Assert.Equal("cam7", Camera.main.name);
 		Assert.Equal("levelSelection", camAnimScript.currentScene);
+		Play.Wait(1.5f);
+		Assert.True(GameObject.Find("Directional light").GetComponent<Light>().intensity >= 1.44f);
 	}
 
 	[Fact]

@@ -86,14 +86,19 @@ public class ScriptTests : Game {
 	}
 
 	[Fact]
-	public void TriggerFiresOnceForTheCollider() {
-		var trigger = new GameObject("trigger2");
-		trigger.AddComponent<Collider>().isTrigger = true;
-		trigger.AddComponent<moveCarNow>();
-		Solid("COLLIDER", -3, true).GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 6);
+	public void TriggerFiresOnceForTheColliderAndItsSceneStartsAgainUnfired() {
+		Engine.AddScene("road", () => {
+			var trigger = new GameObject("trigger5");
+			trigger.AddComponent<Collider>().isTrigger = true;
+			trigger.AddComponent<moveCarNow>();
+			Solid("COLLIDER", -3, true).GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 6);
+		});
+		Load("road");
 		Play.Wait(1);
-		Assert.True(moveCarNow.startnow2);
-		Assert.False(trigger.activeSelf);
+		Assert.True(moveCarNow.startnow5);
+		Assert.False(Active("trigger5"));
+		Load("road");
+		Assert.False(moveCarNow.startnow5);
 	}
 
 	[Fact]

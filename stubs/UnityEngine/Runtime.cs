@@ -20,10 +20,11 @@ namespace UnityEngine {
 	public struct Touch {
 		public Vector2 position, deltaPosition;
 		public TouchPhase phase;
+		public int fingerId;
 	}
 
-	// The host sets the input for one frame at a time: one touch, which also drives mouse button 0
-	// as on a phone, and the keys and buttons pressed.
+	// The host sets the input for one frame at a time: the first touch, which also drives mouse button
+	// 0 as on a phone, a second finger beside it, and the keys and buttons pressed.
 	public static class Input {
 		static Touch[] touch = new Touch[0];
 		static Vector2 mouse;
@@ -33,6 +34,9 @@ namespace UnityEngine {
 		public static void SetTouch(Vector2 position, TouchPhase phase) {
 			touch = new[] { new Touch { position = position, deltaPosition = phase == TouchPhase.Began ? Vector2.zero : position - mouse, phase = phase } };
 			mouse = position;
+		}
+		public static void AddTouch(Vector2 position, TouchPhase phase) {
+			touch = touch.Concat(new[] { new Touch { position = position, phase = phase, fingerId = touch.Length } }).ToArray();
 		}
 		public static void Press(string keyOrButton) { keys.Add(keyOrButton); }
 		internal static void Clear() {
@@ -44,7 +48,7 @@ namespace UnityEngine {
 		public static Touch[] touches { get { return touch.ToArray(); } }
 		public static int touchCount { get { return touch.Length; } }
 		public static Touch GetTouch(int index) { return touch[index]; }
-		static bool Phase(int button, TouchPhase phase) { return button == 0 && touch.Any(t => t.phase == phase); }
+		static bool Phase(int button, TouchPhase phase) { return button == 0 && touch.Length > 0 && touch[0].phase == phase; }
 		public static bool GetMouseButtonDown(int button) { return Phase(button, TouchPhase.Began); }
 		public static bool GetMouseButtonUp(int button) { return Phase(button, TouchPhase.Ended); }
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key.ToString()); }
