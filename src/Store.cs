@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 /// <summary>
 /// Hides unlock offers for content the player already owns; no purchase handling is shown here.
@@ -44,8 +43,7 @@ public class Store : MonoBehaviour
 		
 		onTimeclick=false;
 
-		String[] mode1023 = new string[] {"com.cyrivo.snipershooting.noads","com.cyrivo.snipershooting.unlockallguns","com.cyrivo.snipershooting.unlockallmissionsguns"};
-		IGamesInApps.Instance.allSkus=mode1023;
+		IGamesInApps.Instance.allSkus=new string[] {"com.cyrivo.snipershooting.noads","com.cyrivo.snipershooting.unlockallguns","com.cyrivo.snipershooting.unlockallmissionsguns"};
 	}
 	void checkLocks(){
 		// Every gun flag must be the exact string "true"; any other stored value keeps the offer
