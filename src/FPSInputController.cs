@@ -287,39 +287,33 @@ PlayerN.transform.position = new Vector3(playerPos1_3.x, playerPos1_3.y, playerP
 				
 			if (touch.phase == TouchPhase.Began && Input.GetTouch(i).fingerId == touch.fingerId)
 			{								
-				Rect rcticX = ShootingBtn.GetScreenRect(); 
 				// Shooting needs both the tap inside the button and the level's shoot button being
 				// active.
-				if( rcticX.Contains(Input.GetTouch(i).position) && levelScript.mee.shootingBtn.activeInHierarchy)
+				if( ShootingBtn.GetScreenRect().Contains(Input.GetTouch(i).position) && levelScript.mee.shootingBtn.activeInHierarchy)
 				{  
 					gunHanddle.Shoot();
 				}
 				
-				Rect rectz = ZommingBtn.GetScreenRect(); 
-				if( rectz.Contains(Input.GetTouch(i).position))
+				if( ZommingBtn.GetScreenRect().Contains(Input.GetTouch(i).position))
 				{  
 					gunHanddle.Zoom();
 				}
-                Rect rectzP =_zP.GetScreenRect();
               
-                if( rectzP.Contains(Input.GetTouch(i).position)) 
+                if( _zP.GetScreenRect().Contains(Input.GetTouch(i).position)) 
 				{  
 					gunHanddle.ZoomAdjust(+1);
 				}
-				Rect rectzM = _zM.GetScreenRect();
-				if( rectzM.Contains(Input.GetTouch(i).position)) 
+				if( _zM.GetScreenRect().Contains(Input.GetTouch(i).position)) 
 				{  
 					gunHanddle.ZoomAdjust(-1);
 				}
-                Rect rectGc = GunChangeBtn.GetScreenRect();
                 // Switching guns is ignored unless more than one gun is available.
-                if (rectGc.Contains(Input.GetTouch(i).position) && SelectGun.Guncount > 1 )
+                if (GunChangeBtn.GetScreenRect().Contains(Input.GetTouch(i).position) && SelectGun.Guncount > 1 )
                 {   
                     gunHanddle.SwitchGun();
                 }
 
-                Rect rectPu = PuaseButton.GetScreenRect();
-                if (rectPu.Contains(Input.GetTouch(i).position))
+                if (PuaseButton.GetScreenRect().Contains(Input.GetTouch(i).position))
                 {
                     PausePage.gameObject.SetActive(true);
                     Time.timeScale = 0;   
