@@ -67,7 +67,6 @@ public class LevelComplete : MonoBehaviour {
 		
 		// Integer Range excludes the maximum, so the bonus is 100 to 499.
 		Menu.TimeScore=Random.Range(100,500);
-		Menu.HeadScore=Menu.HeadScore;
 		// Totals build up across levels in static fields. Only money is saved, and the win adds to
 		// the saved total that the shop spends from.
 		Menu.TotalScore=Menu.TotalScore+Menu.LevelScore+Menu.TimeScore+Menu.HeadScore;

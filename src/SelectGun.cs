@@ -341,7 +341,7 @@ public class SelectGun : MonoBehaviour {
 	/// </summary>
 	void OnGUI()
 	{
-		GUI.Label (new Rect(((float)Screen.width/1.35f),((float)Screen.height/1.27f),1000,1000),"\n         $ "+PlayerPrefs.GetInt(gameEnum.totmoney).ToString(),guiStyle);
+		GUI.Label (new Rect(Screen.width/1.35f,Screen.height/1.27f,1000,1000),"\n         $ "+PlayerPrefs.GetInt(gameEnum.totmoney).ToString(),guiStyle);
 		if (clickCount < totallevels - 1) {
 		}
 		if (clickCount > 0) {
