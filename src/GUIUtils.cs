@@ -44,10 +44,10 @@ public class GUIUtils : MonoBehaviour {
 		float height=480f;
 		GUITexture button=GameObject.Find(buttonName).guiTexture;
 		
-		float temp1=button.gameObject.guiTexture.pixelInset.width;
-		float temp2=button.gameObject.guiTexture.pixelInset.height;
-		xfun(temp1,temp2);
-		xdashfun(temp1,width,height);
+		float insetWidth=button.gameObject.guiTexture.pixelInset.width;
+		float insetHeight=button.gameObject.guiTexture.pixelInset.height;
+		xfun(insetWidth,insetHeight);
+		xdashfun(insetWidth,width,height);
 		ydashfun(height,xdashval);
 		zfun();
 		button.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);

@@ -44,23 +44,23 @@ public class InitLevelManager : MonoBehaviour {
 		if(!loading) return;
 		
 		// Work out the size to use to draw the splash
-		float ratio = splash.width;
+		float width = splash.width;
 		float height = splash.height;
 		
 			
 		// If too wide, scale it down to never exceed screen size
-		if(ratio > Screen.width)
+		if(width > Screen.width)
 		{
 			// Work out ratio and apply
-			float i = Screen.width/ratio;
-			ratio *= i;
-			height *= i;
+			float scale = Screen.width/width;
+			width *= scale;
+			height *= scale;
 		}
 		
 		// Draw the background first
 		GUI.DrawTexture(new Rect(0,0,Screen.width, Screen.height), background);
 		
 		// Draw the texture on screen, centred
-		GUI.DrawTexture(new Rect((Screen.width-ratio)*0.5f, (Screen.height - height)*0.5f, ratio, height), splash);
+		GUI.DrawTexture(new Rect((Screen.width-width)*0.5f, (Screen.height - height)*0.5f, width, height), splash);
 	}
 }
