@@ -76,7 +76,7 @@ public class SelectLevel : MonoBehaviour {
 		{
 			// Matching the hit object's name is what picks the level; LevelNum keeps 1-10 for
 			// later scenes.
-			for(int i = 1; i <= 10; i++)
+			for(int i = 1; i <= Levels.Length; i++)
 			{
 				if (hit.transform.name == "Level"+i)
 				{

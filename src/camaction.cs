@@ -23,8 +23,7 @@ public class camaction : MonoBehaviour {
 		else if(GameObject.FindWithTag("Enemy")!=null)
 		{
 			Vector3 pos=new Vector3(GameObject.FindWithTag("Enemy").transform.position.x,GameObject.FindWithTag("Enemy").transform.position.y+2,GameObject.FindWithTag("Enemy").transform.position.z);
-			Vector3 changePos=Vector3.Lerp(transform.position,pos,8*Time.deltaTime);
-			transform.position=changePos;
+			transform.position=Vector3.Lerp(transform.position,pos,8*Time.deltaTime);
 			transform.LookAt(GameObject.FindWithTag("Enemy").transform);
 			
 			Time.timeScale=0.2f;
